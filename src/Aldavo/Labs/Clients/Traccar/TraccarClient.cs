@@ -1,4 +1,3 @@
-using System.Collections;
 using Aldavo.Labs.Abstractions.ApiClient;
 using Aldavo.Labs.Clients.Traccar.Configuration;
 using Aldavo.Labs.Clients.Traccar.Models;

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace Aldavo.Labs.Clients.Traccar.Parsers.CanBus;
 
 [PublicAPI]
