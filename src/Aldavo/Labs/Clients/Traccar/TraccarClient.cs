@@ -47,10 +47,8 @@ public class TraccarClient : ApiClient<TraccarClientSettings>
         // A non-success status throws here instead of being read as an empty list.
         response.EnsureSuccessStatusCode();
 
-        var json = await response.ReadAsJsonAsync<IEnumerable<TraccarDevice>>();
-
         // A null body is turned into an empty sequence, so callers never get null.
-        return json ?? Array.Empty<TraccarDevice>();
+        return await response.ReadAsJsonAsync<IEnumerable<TraccarDevice>>() ?? Array.Empty<TraccarDevice>();
     }
 
     public async Task<IEnumerable<TraccarPosition>> GetPositionsAsync(
@@ -90,9 +88,7 @@ public class TraccarClient : ApiClient<TraccarClientSettings>
 
         response.EnsureSuccessStatusCode();
 
-        var json = await response.ReadAsJsonAsync<IEnumerable<TraccarPosition>>();
-
-        return json ?? Array.Empty<TraccarPosition>();
+        return await response.ReadAsJsonAsync<IEnumerable<TraccarPosition>>() ?? Array.Empty<TraccarPosition>();
     }
 
     public async Task<TraccarPosition?> GetLastPositionAsync(string deviceImei, CancellationToken cancellationToken = default)
