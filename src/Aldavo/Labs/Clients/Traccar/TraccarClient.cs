@@ -58,14 +58,12 @@ public class TraccarClient : ApiClient<TraccarClientSettings>
         CancellationToken cancellationToken = default
     )
     {
-        // Find the device.
         var device = await GetDeviceAsync(deviceImei, cancellationToken);
 
         // An unknown IMEI yields an empty sequence rather than an error.
         if (device is null)
             return Array.Empty<TraccarPosition>();
 
-        // Get positions.
         return await GetPositionsAsync(
             new TraccarPositionRequest { DeviceId = device.Id, From = from, To = to },
             cancellationToken
